@@ -1,0 +1,7 @@
+namespace ALMUninstaller.Artifacts.Handlers
+{
+    public interface IArtifactHandler
+    {
+        void Handle(object artifact);
+    }
+}
