@@ -98,7 +98,7 @@ namespace ALMUninstaller
 			}
 			else if (args[0].ToLower().StartsWith(@"/version:"))
 			{
-				string[] versionPerameters = args[0].Split(':');
+				string[] versionPerameters = args[0].Split(new[] {':'}, StringSplitOptions.RemoveEmptyEntries);
 
 				if (versionPerameters.Length == 1)
 				{

@@ -120,7 +120,7 @@ namespace ALMUninstaller
         private void OnUninstallCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             EnableTab(m_tabMain, true);
-            MessageBox.Show(Resources.UninstallFinishedMessage);
+            MessageBox.Show(String.Format(Resources.UninstallFinishedMessage, Logger.Instance.LogFile));
             StartDetection();
         }
 
@@ -162,7 +162,7 @@ namespace ALMUninstaller
         {
             Settings.Default.LogPath = string.Empty;
             Settings.Default.Save();
-            Settings.Default.LogPath = Application.StartupPath;
+            m_logFilePathTxt.Text = Application.StartupPath;
         }
 
         private void OnExtendedCleanupButtonCheckedChanged(object sender, EventArgs e)

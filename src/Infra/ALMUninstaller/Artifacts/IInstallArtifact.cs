@@ -1,0 +1,6 @@
+namespace ALMUninstaller.Artifacts
+{
+    public interface IInstallArtifact
+    {
+    }
+}
