@@ -67,7 +67,7 @@ namespace ALMUninstaller.Properties {
         ///Scans the system for installations, and returns what it finds. If no installations are found an appropriate message is printed.
         ///    
         ///Uninstall Mode: /VERSION:[buildNumber]
-        ///Uninstalls all the installations that match the build number. e.g. /VERSION:12.50.0.1372.
+        ///Uninstalls all the installations that match the build number. e.g. /VERSION:12.50.
         ///
         ///Clean Mode: /CLEANUP
         ///Attempts to remove all remaining artifacts from previous installations..

@@ -324,7 +324,7 @@ namespace ALMUninstaller.Handlers
 			RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"Wow6432Node\CLSID\{" + clsid + "}\\InprocServer32") ??
 				Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + clsid + "}\\InprocServer32");
 
-			return (key != null ? key.GetValue(string.Empty).ToString() : string.Empty);
+			return (key != null ? key.GetValue(string.Empty, string.Empty).ToString() : string.Empty);
 		}
 
 		public static RegistryKey GetClsidKey(string clsid)

@@ -26,9 +26,11 @@ namespace ALMClientCleanup.Tests
         }
 
         [Fact]
-        public void UnknownCommandOrVersionWithoutNumberPrintsHelp()
+        public void UnknownCommandOrVersionWithoutNumberPrintsHelpWithAVersionThatUninstallTakes()
         {
-            Assert.Contains("The following commands are recognized", Machine.Run("/FOO"));
+            string help = Machine.Run("/FOO");
+            Assert.Contains("The following commands are recognized", help);
+            Assert.Matches(@"e\.g\. /VERSION:\d+\.\d+\.\s", help);
             Assert.Contains("The following commands are recognized", Machine.Run("/VERSION:"));
         }
 

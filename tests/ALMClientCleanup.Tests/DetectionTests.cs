@@ -49,6 +49,18 @@ namespace ALMClientCleanup.Tests
         }
 
         [Fact]
+        public void LoaderClassWithoutItsFileMakesNoDeploymentTheRegisteredOne()
+        {
+            using (Machine machine = new Machine())
+            {
+                machine.Deployment(Machine.Common, "srv_a", "12", "50");
+                machine.Key(Registry.ClassesRoot, @"CLSID\" + Machine.LoaderClassId + @"\InprocServer32", null, null);
+
+                Assert.Equal("No", Assert.Single(new UninstallManager().Detect()).RegisteredString);
+            }
+        }
+
+        [Fact]
         public void PathsCompareWhateverTheCaseOrTrailingSeparatorButNeverWhenEmpty()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Deploy");

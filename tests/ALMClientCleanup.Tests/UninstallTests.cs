@@ -71,12 +71,14 @@ namespace ALMClientCleanup.Tests
                 string typeLibs = @"SOFTWARE\Classes\TypeLib\";
                 machine.Key(Registry.LocalMachine, typeLibs + @"{0D0D0D0D-0000-0000-0000-000000000001}\1.0\0\win32", string.Empty, "/nonexistent/gone.tlb");
                 machine.Key(Registry.LocalMachine, typeLibs + @"{0D0D0D0D-0000-0000-0000-000000000002}\1.0\0\win64", string.Empty, typeof(Machine).Assembly.Location);
+                machine.Key(Registry.LocalMachine, typeLibs + @"{0D0D0D0D-0000-0000-0000-000000000004}\1.0\0\win32", string.Empty, typeof(Machine).Assembly.Location + @"\3");
 
                 List<string> ids = new List<TypeLibRegistryArtifact>(TypeLibRegistryArtifact.GetTypeLibArtifacts())
                     .ConvertAll(artifact => artifact.TypeLibId.ToUpper());
 
                 Assert.Contains("{0D0D0D0D-0000-0000-0000-000000000001}", ids);
                 Assert.DoesNotContain("{0D0D0D0D-0000-0000-0000-000000000002}", ids);
+                Assert.DoesNotContain("{0D0D0D0D-0000-0000-0000-000000000004}", ids);
             }
         }
 

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ALMUninstaller;
 using ALMUninstaller.Detection;
@@ -25,6 +28,77 @@ namespace ALMClientCleanup.Tests
                 Application.DoEvents();
             }
             return form;
+        }
+
+        // Runs act, which opens a message box, and closes the box as the user would, after whileOpen.
+        private static void CloseMessageBox(MainForm form, Action act, Action whileOpen)
+        {
+            bool closed = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open != form)
+                    {
+                        timer.Stop();
+                        whileOpen();
+                        open.Close();
+                        closed = true;
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            act();
+            for (DateTime end = DateTime.Now.AddSeconds(30); !closed && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
+            timer.Dispose();
+            Assert.True(closed);
+        }
+
+        [Fact]
+        public void CleanupRemovesTheInstallationsThenSelectsWhatIsLeftAndLogsWhyItFailed()
+        {
+            // The worker reports back to the window's thread, as it does under Application.Run.
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (Machine machine = new Machine())
+            {
+                string deployment = machine.Deployment(Machine.Common, "srv_a", "12", "50");
+                using (MainForm form = ShowMainForm())
+                {
+                    // srv_b stands for a deployment that the cleanup could not remove
+                    CloseMessageBox(form, Field<Button>(form, "m_btnUninstall").PerformClick,
+                        delegate { machine.Deployment(Machine.Common, "srv_b", "11", "0"); });
+
+                    Assert.False(Directory.Exists(deployment));
+                    Installation left = Assert.Single(Field<List<Installation>>(form, "m_installations"));
+                    Assert.Equal("srv_b", left.Tag);
+                    Assert.True(left.Selected);
+
+                    StringWriter console = new StringWriter();
+                    TextWriter standardOutput = Console.Out;
+                    Console.SetOut(console);
+                    try
+                    {
+                        RunWorkerCompletedEventArgs failed = new RunWorkerCompletedEventArgs(null, new IOException("disk is gone"), false);
+                        CloseMessageBox(form, delegate
+                        {
+                            typeof(MainForm).GetMethod("OnUninstallCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(form, new object[] { null, failed });
+                        }, delegate { });
+                    }
+                    finally
+                    {
+                        Console.SetOut(standardOutput);
+                    }
+                    Assert.Contains("System.IO.IOException: disk is gone", console.ToString());
+                }
+            }
+            SynchronizationContext.SetSynchronizationContext(previous);
         }
 
         [Fact]

@@ -120,8 +120,13 @@ namespace ALMUninstaller
         private void OnUninstallCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             EnableTab(m_tabMain, true);
+            if (e.Error != null)
+            {
+                Logger.Instance.Write(Resources.UnhandledExeception, e.Error);
+            }
             MessageBox.Show(String.Format(Resources.UninstallFinishedMessage, Logger.Instance.LogFile));
             StartDetection();
+            UpdateSelectedInstallation(m_extendedCleanupRBtn.Checked);
         }
 
         private void EnableTab(TabPage tabPage, bool isEnabled)

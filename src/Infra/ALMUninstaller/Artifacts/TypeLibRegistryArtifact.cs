@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 namespace ALMUninstaller.Artifacts
@@ -46,7 +47,8 @@ namespace ALMUninstaller.Artifacts
                         using (RegistryKey fileKey = idKey.OpenSubKey(version + @"\0\" + platform))
                         {
                             string file = fileKey != null ? fileKey.GetValue(string.Empty) as string : null;
-                            if (!string.IsNullOrEmpty(file) && !File.Exists(file))
+                            // a type library kept as a resource of its file is registered as <file>\<index>
+                            if (!string.IsNullOrEmpty(file) && !File.Exists(file) && !File.Exists(Regex.Replace(file, @"\\\d+$", string.Empty)))
                             {
                                 return true;
                             }
