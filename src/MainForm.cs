@@ -32,7 +32,7 @@ namespace ALMUninstaller
 
         private void OnFormShown(object sender, EventArgs e)
         {
-            Text = String.Format("{0}", Application.ProductName);
+            Text = Application.ProductName;
             if (!SystemUtil.IsUserAdmin())
             {
                 MessageBox.Show(Resources.UserNotAdminMessage);

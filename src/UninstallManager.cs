@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ALMUninstaller.Artifacts;
 using ALMUninstaller.Detection;
 using ALMUninstaller.UnInstallers;
 using ALMUninstaller.Handlers;
@@ -21,16 +22,16 @@ namespace ALMUninstaller
         {
             m_uninstallers = new Dictionary<string, IUnInstaller>
             {
-                {"10.0", new ALMUninstaller.UnInstallers.QC10UnInstaller()},
-                {"11.0", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"11.50", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"11.51", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"11.52", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"12.0", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"12.01", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"12.20", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"12.50", new ALMUninstaller.UnInstallers.ALMUnInstaller()},
-                {"12.60", new ALMUninstaller.UnInstallers.ALMUnInstaller()}
+                {"10.0", new QC10UnInstaller()},
+                {"11.0", new ALMUnInstaller()},
+                {"11.50", new ALMUnInstaller()},
+                {"11.51", new ALMUnInstaller()},
+                {"11.52", new ALMUnInstaller()},
+                {"12.0", new ALMUnInstaller()},
+                {"12.01", new ALMUnInstaller()},
+                {"12.20", new ALMUnInstaller()},
+                {"12.50", new ALMUnInstaller()},
+                {"12.60", new ALMUnInstaller()}
             };
         }
 
@@ -38,8 +39,8 @@ namespace ALMUninstaller
         {
             m_detectors = new List<IInstallationDetector>();
 
-            m_detectors.Add(new ALMUninstaller.Detection.QC10Detector());
-            m_detectors.Add(new ALMUninstaller.Detection.ALMDetector());
+            m_detectors.Add(new QC10Detector());
+            m_detectors.Add(new ALMDetector());
         }
 
         void FindCommonInstallation(List<Installation> installations)
@@ -50,8 +51,8 @@ namespace ALMUninstaller
             {
                 foreach (var artifact in installation.Artifacts)
                 {
-                    if (artifact is ALMUninstaller.Artifacts.FolderArtifact &&
-                        SystemUtil.ArePathsEqual(((ALMUninstaller.Artifacts.FolderArtifact)artifact).Folder, path) )
+                    if (artifact is FolderArtifact &&
+                        SystemUtil.ArePathsEqual(((FolderArtifact)artifact).Folder, path) )
                     {
                         installation.IsRegistered = true;
                         commonInst = installation;
@@ -92,8 +93,7 @@ namespace ALMUninstaller
             try
             {
                 Logger.Instance.Write("Detecting {0} {1}", detector.ProductName, detector.Version);
-                IList<Installation> list = detector.Detect();
-                installations.AddRange(list);
+                installations.AddRange(detector.Detect());
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace ALMUninstaller
                 CleanupBefore();
             }
 
-            Uninstall((IList<Installation>)installations);
+            Uninstall(installations);
             
             if (cleanup)
             {
@@ -145,7 +145,7 @@ namespace ALMUninstaller
             foreach (Installation installation in installations)
             {
                 IUnInstaller uninstaller;
-                if (installation.Version != "Unknown Version" && m_uninstallers.TryGetValue(installation.Version, out uninstaller))
+                if (installation.Version != Installation.UNKNOWN_VERSION && m_uninstallers.TryGetValue(installation.Version, out uninstaller))
                 {
                     Uninstall(installation, uninstaller);
                 }
@@ -179,7 +179,7 @@ namespace ALMUninstaller
             LoaderDetector detectorLoader = new LoaderDetector();
             installations.AddRange(detectorLoader.Detect());
 
-            Uninstall((IList<Installation>)installations);
+            Uninstall(installations);
 
             RegistryHandler.CleanRegistry();
             FileHandler.CleanFolders();
