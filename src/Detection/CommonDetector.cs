@@ -8,7 +8,7 @@ namespace ALMUninstaller.Detection
 {
     public class CommonDetector
     {
-        protected const string LOADER_CLASS_ID = "FCADE536-93F5-4577-80A3-E7C32FAC4C7D";
+        public const string LOADER_CLASS_ID = "FCADE536-93F5-4577-80A3-E7C32FAC4C7D";
         private const string VENDOR_FOLDER = "MellaDor";
 
         public static string GetCommonDeploymentPath()

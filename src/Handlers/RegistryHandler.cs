@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ALMUninstaller.Artifacts;
+using ALMUninstaller.Detection;
 using ALMUninstaller.Properties;
 using Microsoft.Win32;
 
@@ -121,10 +122,10 @@ namespace ALMUninstaller.Handlers
 		private static void DeleteRegPathUsers(string userKey, string regPath)
 		{
 			Logger.Instance.Write(@"Searching: {0}", Registry.Users + "\\" + userKey + @"\" + regPath);
-			RegistryKey UsersKey = Registry.Users.OpenSubKey(userKey + @"\" + regPath, RegistryKeyPermissionCheck.ReadWriteSubTree);
-			if(UsersKey != null)
+			RegistryKey usersKey = Registry.Users.OpenSubKey(userKey + @"\" + regPath, RegistryKeyPermissionCheck.ReadWriteSubTree);
+			if(usersKey != null)
 			{
-				DeleteKey(UsersKey);
+				DeleteKey(usersKey);
 			}
 		}
 
@@ -264,14 +265,14 @@ namespace ALMUninstaller.Handlers
 			}
 
 			// Remove label
-			RegistryKey Spider10Loader1Key = Registry.ClassesRoot.OpenSubKey("Spider10.loader.1");
-			if (Spider10Loader1Key != null)
+			RegistryKey spider10Loader1Key = Registry.ClassesRoot.OpenSubKey("Spider10.loader.1");
+			if (spider10Loader1Key != null)
 			{
-				DeleteKey(Spider10Loader1Key);
+				DeleteKey(spider10Loader1Key);
 			}
 
 			// Remove dll
-			string path = GetCLSIDPath("FCADE536-93F5-4577-80A3-E7C32FAC4C7D");
+			string path = GetCLSIDPath(CommonDetector.LOADER_CLASS_ID);
 
 			if (!string.IsNullOrEmpty(path) && System.IO.File.Exists(path))
 			{
@@ -291,7 +292,7 @@ namespace ALMUninstaller.Handlers
 			}
 
 			// Remove registration
-			RegistryKey registryKey = GetClsidKey("FCADE536-93F5-4577-80A3-E7C32FAC4C7D");
+			RegistryKey registryKey = GetClsidKey(CommonDetector.LOADER_CLASS_ID);
 			if (registryKey != null)
 			{
 				DeleteKey(registryKey);
@@ -302,7 +303,7 @@ namespace ALMUninstaller.Handlers
 		{
 			string url = string.Empty;
 
-			string regPath = @"SOFTWARE\Microsoft\Code Store Database\Distribution Units\{FCADE536-93F5-4577-80A3-E7C32FAC4C7D}\DownloadInformation";
+			string regPath = @"SOFTWARE\Microsoft\Code Store Database\Distribution Units\{" + CommonDetector.LOADER_CLASS_ID + @"}\DownloadInformation";
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(regPath);
 			if (key != null)
 			{
@@ -339,21 +340,14 @@ namespace ALMUninstaller.Handlers
 			int end = key.Name.LastIndexOf(@"\");
 			string subKey = key.Name.Substring(start + 1, end - start);
 
-			RegistryKey parent = GetHive(key).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
-
-			if (parent != null)
-			{
-				return parent;
-			}
-
-			return null;
+			return GetHive(key).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
 		}
 
 		private static RegistryKey GetHive(RegistryKey key)
 		{
 			int end = key.Name.IndexOf(@"\");
-			string subKey = key.Name.Substring(0, end);
-			switch (subKey)
+			string hiveName = key.Name.Substring(0, end);
+			switch (hiveName)
 			{
 				case "HKEY_CURRENT_USER":
 					return Registry.CurrentUser;
@@ -372,9 +366,9 @@ namespace ALMUninstaller.Handlers
 			try
 			{
 				Logger.Instance.Write(@"Deleting {0}", key);
-				string value = key.Name.Substring(key.Name.LastIndexOf('\\')).Trim('\\');
-				Logger.Instance.Write(@"Sub key name: {0}", value);
-				GetParent(key).DeleteSubKeyTree(value);
+				string subKeyName = key.Name.Substring(key.Name.LastIndexOf('\\')).Trim('\\');
+				Logger.Instance.Write(@"Sub key name: {0}", subKeyName);
+				GetParent(key).DeleteSubKeyTree(subKeyName);
 			}
 			catch (Exception e)
 			{
