@@ -38,7 +38,7 @@ namespace ALMUninstaller
             this.m_clmRegistered = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.m_clmName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.m_clmTag = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.m_clmMode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.m_clmType = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.m_clmUsers = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.m_mainLowerPanel = new System.Windows.Forms.Panel();
             this.m_btnClose = new System.Windows.Forms.Button();
@@ -50,7 +50,7 @@ namespace ALMUninstaller
             this.m_mainPanel = new System.Windows.Forms.Panel();
             this.m_statusStrip = new System.Windows.Forms.StatusStrip();
             this.m_versionLabel = new System.Windows.Forms.ToolStripStatusLabel();
-            this.m_headerBlueLine = new System.Windows.Forms.Panel();
+            this.m_headerLine = new System.Windows.Forms.Panel();
             this.m_backgroundPanel = new System.Windows.Forms.Panel();
             this.m_settingsPanel = new System.Windows.Forms.Panel();
             this.m_logPathGroupBox = new System.Windows.Forms.GroupBox();
@@ -58,7 +58,7 @@ namespace ALMUninstaller
             this.m_btnPath = new System.Windows.Forms.Button();
             this.m_logFilePathTxt = new System.Windows.Forms.TextBox();
             this.m_cleanupTypeGroupBox = new System.Windows.Forms.GroupBox();
-            this.m_clientsOnlyCleanipRBtn = new System.Windows.Forms.RadioButton();
+            this.m_clientsOnlyCleanupRBtn = new System.Windows.Forms.RadioButton();
             this.m_extendedCleanupRBtn = new System.Windows.Forms.RadioButton();
             this.m_toolTip = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.m_headerPicture)).BeginInit();
@@ -137,7 +137,7 @@ namespace ALMUninstaller
             this.m_clmRegistered,
             this.m_clmName,
             this.m_clmTag,
-            this.m_clmMode,
+            this.m_clmType,
             this.m_clmUsers});
             this.m_installationsGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_installationsGrid.Location = new System.Drawing.Point(3, 3);
@@ -264,21 +264,21 @@ namespace ALMUninstaller
             this.m_versionLabel.Size = new System.Drawing.Size(52, 17);
             this.m_versionLabel.Text = "Version: ";
             // 
-            // m_headerBlueLine
+            // m_headerLine
             // 
-            this.m_headerBlueLine.BackColor = System.Drawing.Color.FromArgb(61, 61, 61);
-            this.m_headerBlueLine.Dock = System.Windows.Forms.DockStyle.Top;
-            this.m_headerBlueLine.Location = new System.Drawing.Point(0, 46);
-            this.m_headerBlueLine.Name = "m_headerBlueLine";
-            this.m_headerBlueLine.Padding = new System.Windows.Forms.Padding(0, 0, 0, 8);
-            this.m_headerBlueLine.Size = new System.Drawing.Size(551, 3);
-            this.m_headerBlueLine.TabIndex = 3;
+            this.m_headerLine.BackColor = System.Drawing.Color.FromArgb(61, 61, 61);
+            this.m_headerLine.Dock = System.Windows.Forms.DockStyle.Top;
+            this.m_headerLine.Location = new System.Drawing.Point(0, 46);
+            this.m_headerLine.Name = "m_headerLine";
+            this.m_headerLine.Padding = new System.Windows.Forms.Padding(0, 0, 0, 8);
+            this.m_headerLine.Size = new System.Drawing.Size(551, 3);
+            this.m_headerLine.TabIndex = 3;
             // 
             // m_backgroundPanel
             // 
             this.m_backgroundPanel.Controls.Add(this.m_mainPanel);
             this.m_backgroundPanel.Controls.Add(this.m_settingsPanel);
-            this.m_backgroundPanel.Controls.Add(this.m_headerBlueLine);
+            this.m_backgroundPanel.Controls.Add(this.m_headerLine);
             this.m_backgroundPanel.Controls.Add(this.m_headerPanel);
             this.m_backgroundPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_backgroundPanel.Location = new System.Drawing.Point(0, 0);
@@ -355,7 +355,7 @@ namespace ALMUninstaller
             // 
             // m_cleanupTypeGroupBox
             // 
-            this.m_cleanupTypeGroupBox.Controls.Add(this.m_clientsOnlyCleanipRBtn);
+            this.m_cleanupTypeGroupBox.Controls.Add(this.m_clientsOnlyCleanupRBtn);
             this.m_cleanupTypeGroupBox.Controls.Add(this.m_extendedCleanupRBtn);
             this.m_cleanupTypeGroupBox.Dock = System.Windows.Forms.DockStyle.Top;
             this.m_cleanupTypeGroupBox.Location = new System.Drawing.Point(3, 3);
@@ -365,18 +365,18 @@ namespace ALMUninstaller
             this.m_cleanupTypeGroupBox.TabStop = false;
             this.m_cleanupTypeGroupBox.Text = "Cleanup Type";
             // 
-            // m_clientsOnlyCleanipRBtn
+            // m_clientsOnlyCleanupRBtn
             // 
-            this.m_clientsOnlyCleanipRBtn.AutoSize = true;
-            this.m_clientsOnlyCleanipRBtn.Location = new System.Drawing.Point(6, 40);
-            this.m_clientsOnlyCleanipRBtn.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
-            this.m_clientsOnlyCleanipRBtn.Name = "m_clientsOnlyCleanipRBtn";
-            this.m_clientsOnlyCleanipRBtn.Size = new System.Drawing.Size(121, 17);
-            this.m_clientsOnlyCleanipRBtn.TabIndex = 1;
-            this.m_clientsOnlyCleanipRBtn.TabStop = true;
-            this.m_clientsOnlyCleanipRBtn.Text = "Remove Clients only";
-            this.m_toolTip.SetToolTip(this.m_clientsOnlyCleanipRBtn, "Remove the selected ALM clients");
-            this.m_clientsOnlyCleanipRBtn.UseVisualStyleBackColor = true;
+            this.m_clientsOnlyCleanupRBtn.AutoSize = true;
+            this.m_clientsOnlyCleanupRBtn.Location = new System.Drawing.Point(6, 40);
+            this.m_clientsOnlyCleanupRBtn.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
+            this.m_clientsOnlyCleanupRBtn.Name = "m_clientsOnlyCleanupRBtn";
+            this.m_clientsOnlyCleanupRBtn.Size = new System.Drawing.Size(121, 17);
+            this.m_clientsOnlyCleanupRBtn.TabIndex = 1;
+            this.m_clientsOnlyCleanupRBtn.TabStop = true;
+            this.m_clientsOnlyCleanupRBtn.Text = "Remove Clients only";
+            this.m_toolTip.SetToolTip(this.m_clientsOnlyCleanupRBtn, "Remove the selected ALM clients");
+            this.m_clientsOnlyCleanupRBtn.UseVisualStyleBackColor = true;
             // 
             // m_extendedCleanupRBtn
             // 
@@ -434,15 +434,15 @@ namespace ALMUninstaller
             this.m_clmTag.ReadOnly = true;
             this.m_clmTag.Width = 106;
             // 
-            // m_clmMode
+            // m_clmType
             // 
-            this.m_clmMode.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this.m_clmMode.DataPropertyName = "Type";
-            this.m_clmMode.HeaderText = "Type";
-            this.m_clmMode.Name = "m_clmMode";
-            this.m_clmMode.ReadOnly = true;
-            this.m_clmMode.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.m_clmMode.Width = 56;
+            this.m_clmType.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.m_clmType.DataPropertyName = "Type";
+            this.m_clmType.HeaderText = "Type";
+            this.m_clmType.Name = "m_clmType";
+            this.m_clmType.ReadOnly = true;
+            this.m_clmType.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.m_clmType.Width = 56;
             // 
             // m_clmUsers
             // 
@@ -500,7 +500,7 @@ namespace ALMUninstaller
         private System.Windows.Forms.TextBox m_txtOutput;
         private System.Windows.Forms.Button m_btnRefresh;
         private System.Windows.Forms.DataGridView m_installationsGrid;
-        private System.Windows.Forms.Panel m_headerBlueLine;
+        private System.Windows.Forms.Panel m_headerLine;
         private System.Windows.Forms.Panel m_backgroundPanel;
         private System.Windows.Forms.Panel m_mainLowerPanel;
         private System.Windows.Forms.PictureBox m_helpPicture;
@@ -508,7 +508,7 @@ namespace ALMUninstaller
         private System.Windows.Forms.ToolStripStatusLabel m_versionLabel;
         private System.Windows.Forms.Panel m_settingsPanel;
         private System.Windows.Forms.GroupBox m_cleanupTypeGroupBox;
-        private System.Windows.Forms.RadioButton m_clientsOnlyCleanipRBtn;
+        private System.Windows.Forms.RadioButton m_clientsOnlyCleanupRBtn;
         private System.Windows.Forms.RadioButton m_extendedCleanupRBtn;
         private System.Windows.Forms.GroupBox m_logPathGroupBox;
         private System.Windows.Forms.TextBox m_logFilePathTxt;
@@ -519,7 +519,7 @@ namespace ALMUninstaller
         private System.Windows.Forms.DataGridViewTextBoxColumn m_clmRegistered;
         private System.Windows.Forms.DataGridViewTextBoxColumn m_clmName;
         private System.Windows.Forms.DataGridViewTextBoxColumn m_clmTag;
-        private System.Windows.Forms.DataGridViewTextBoxColumn m_clmMode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn m_clmType;
         private System.Windows.Forms.DataGridViewTextBoxColumn m_clmUsers;
         private System.Windows.Forms.ToolTip m_toolTip;
     }

@@ -98,15 +98,15 @@ namespace ALMUninstaller
 			}
 			else if (args[0].ToLower().StartsWith(@"/version:"))
 			{
-				string[] versionPerameters = args[0].Split(new[] {':'}, StringSplitOptions.RemoveEmptyEntries);
+				string[] versionParameters = args[0].Split(new[] {':'}, StringSplitOptions.RemoveEmptyEntries);
 
-				if (versionPerameters.Length == 1)
+				if (versionParameters.Length == 1)
 				{
 					PrintHelpMessage();
 				}
 				else
 				{
-					string buildVersion = versionPerameters[1];
+					string buildVersion = versionParameters[1];
 					uninstallManager.Uninstall(buildVersion);
 				}
 			}

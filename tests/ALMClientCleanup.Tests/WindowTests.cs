@@ -119,7 +119,7 @@ namespace ALMClientCleanup.Tests
                     Assert.True(grid.ReadOnly);
                     Assert.True(installations.TrueForAll(installation => installation.Selected));
 
-                    Field<RadioButton>(form, "m_clientsOnlyCleanipRBtn").Checked = true;
+                    Field<RadioButton>(form, "m_clientsOnlyCleanupRBtn").Checked = true;
 
                     Assert.False(grid.ReadOnly);
                     Assert.True(installations.TrueForAll(installation => !installation.Selected));
