@@ -11,7 +11,7 @@ namespace ALMUninstaller.Detection
         public static readonly string Folder = Path.Combine(Path.Combine(
             GetVendorFolder(Environment.SpecialFolder.CommonApplicationData, "Components"), "Inmic"), "QualityCenter_9.2");
 
-        private const string DISTRIBUTION_UNIT_KEY =
+        public const string DISTRIBUTION_UNIT_KEY =
             @"SOFTWARE\Microsoft\Code Store Database\Distribution Units\{" + LOADER_CLASS_ID + "}";
 
         public IList<Installation> Detect()

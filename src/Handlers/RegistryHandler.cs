@@ -303,7 +303,7 @@ namespace ALMUninstaller.Handlers
 		{
 			string url = string.Empty;
 
-			string regPath = @"SOFTWARE\Microsoft\Code Store Database\Distribution Units\{" + CommonDetector.LOADER_CLASS_ID + @"}\DownloadInformation";
+			string regPath = LoaderDetector.DISTRIBUTION_UNIT_KEY + @"\DownloadInformation";
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(regPath);
 			if (key != null)
 			{
