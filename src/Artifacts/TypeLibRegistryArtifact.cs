@@ -19,20 +19,21 @@ namespace ALMUninstaller.Artifacts
         public static IList<TypeLibRegistryArtifact> GetTypeLibArtifacts()
         {
             List<TypeLibRegistryArtifact> artifacts = new List<TypeLibRegistryArtifact>();
-            RegistryKey typeLibKey = Registry.LocalMachine.OpenSubKey(TYPE_LIB_KEY);
-            if (typeLibKey == null)
+            using (RegistryKey typeLibKey = Registry.LocalMachine.OpenSubKey(TYPE_LIB_KEY))
             {
-                return artifacts;
-            }
-
-            foreach (string typeLibId in typeLibKey.GetSubKeyNames())
-            {
-                if (IsFileMissing(typeLibKey, typeLibId))
+                if (typeLibKey == null)
                 {
-                    artifacts.Add(new TypeLibRegistryArtifact(typeLibId));
+                    return artifacts;
+                }
+
+                foreach (string typeLibId in typeLibKey.GetSubKeyNames())
+                {
+                    if (IsFileMissing(typeLibKey, typeLibId))
+                    {
+                        artifacts.Add(new TypeLibRegistryArtifact(typeLibId));
+                    }
                 }
             }
-            typeLibKey.Close();
             return artifacts;
         }
 

@@ -322,10 +322,11 @@ namespace ALMUninstaller.Handlers
 		public static string GetCLSIDPath(string clsid)
 		{
 			// Check current machine for 32 bit and 64 bit entries
-			RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"Wow6432Node\CLSID\{" + clsid + "}\\InprocServer32") ??
-				Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + clsid + "}\\InprocServer32");
-
-			return (key != null ? key.GetValue(string.Empty, string.Empty).ToString() : string.Empty);
+			using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"Wow6432Node\CLSID\{" + clsid + "}\\InprocServer32") ??
+				Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + clsid + "}\\InprocServer32"))
+			{
+				return (key != null ? key.GetValue(string.Empty, string.Empty).ToString() : string.Empty);
+			}
 		}
 
 		public static RegistryKey GetClsidKey(string clsid)
@@ -368,11 +369,18 @@ namespace ALMUninstaller.Handlers
 				Logger.Instance.Write(@"Deleting {0}", key);
 				string subKeyName = key.Name.Substring(key.Name.LastIndexOf('\\')).Trim('\\');
 				Logger.Instance.Write(@"Sub key name: {0}", subKeyName);
-				GetParent(key).DeleteSubKeyTree(subKeyName);
+				using (RegistryKey parent = GetParent(key))
+				{
+					parent.DeleteSubKeyTree(subKeyName);
+				}
 			}
 			catch (Exception e)
 			{
 				Logger.Instance.Write(e);
+			}
+			finally
+			{
+				key.Close();
 			}
 		}
 
@@ -391,6 +399,7 @@ namespace ALMUninstaller.Handlers
 					Logger.Instance.Write(@"Removing loader leftovers from registry");
 					rootKey.DeleteSubKeyTree(cabClassId);
 				}
+				rootKey.Close();
 			}
 		}
 	}
